@@ -146,7 +146,7 @@ namespace CiTwitP
         /// <param name="Token">アクセストークンを格納する変数(戻り値)</param>
         /// <param name="Secret">アクセストークンシークレットを格納する変数(戻り値)</param>
         /// <param name="Screenname">スクリーンネームを格納する変数(戻り値)</param>
-        public void GetAccessTokenAndSecret(string Token, string Secret, string Screenname)
+        public void GetAccessTokenAndSecret(out string Token, out string Secret, out string Screenname)
         {
             Token = this.AccessToken;
             Secret = this.AccessTokenSecret;

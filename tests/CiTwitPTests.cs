@@ -128,6 +128,13 @@ namespace CiTwitP.Tests
             Assert.Equal(Us.AccessTokenSecret, CiTweetEx.LoadSecret());
             Assert.Equal("alice", CiTweetEx.LoadScreenName());
             Assert.NotEqual("", CiTweetEx.LoadSecret());
+
+            // 取得した値は引数で呼び出し元に返る
+            string strToken, strSecret, strName;
+            Us.GetAccessTokenAndSecret(out strToken, out strSecret, out strName);
+            Assert.Equal(CiTweetEx.LoadToken(), strToken);
+            Assert.Equal(CiTweetEx.LoadSecret(), strSecret);
+            Assert.Equal("alice", strName);
             Us.Close();
         }
 
