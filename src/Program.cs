@@ -32,36 +32,36 @@ namespace CiTwitP
                     String strOption = args[i];
                     // Options are matched by prefix and may come in any order. When an option
                     // repeats, the later value wins.
-                    if (strOption.StartsWith(Convert.ToString("/Setup")) == true)
+                    if (strOption.StartsWith("/Setup") == true)
                     {
                         // Setup時はSetupUserInfoを出力する
                         bSetup = true;
                     }
-                    if (strOption.StartsWith(Convert.ToString("/F:")) == true)
+                    if (strOption.StartsWith("/F:") == true)
                     {
                         // Substring(3) strips the three-character prefix; "/F:C:\a.png" gives
                         // "C:\a.png".
                         strFPath = strOption.Substring(3);
                     }
-                    if (strOption.StartsWith(Convert.ToString("/U:")) == true)
+                    if (strOption.StartsWith("/U:") == true)
                     {
                         strUrl = strOption.Substring(3);
                     }
-                    if (strOption.StartsWith(Convert.ToString("/T:")) == true)
+                    if (strOption.StartsWith("/T:") == true)
                     {
                         strTitle = strOption.Substring(3);
                     }
-                    if (strOption.StartsWith(Convert.ToString("/Testmode")) == true)
+                    if (strOption.StartsWith("/Testmode") == true)
                     {
                         // UI動作確認ｵﾌﾟｼｮﾝ
                         bTestMode = true;
                     }
-                    if (strOption.StartsWith(Convert.ToString("/NoUI")) == true)
+                    if (strOption.StartsWith("/NoUI") == true)
                     {
                         // Uploadするだけｵﾌﾟｼｮﾝ
                         bNoUI = true;
                     }
-                    if (strOption.StartsWith(Convert.ToString("/DF")) == true)
+                    if (strOption.StartsWith("/DF") == true)
                     {
                         // 画像ﾌｧｲﾙを削除するｵﾌﾟｼｮﾝ
                         bDeleteFile = true;
