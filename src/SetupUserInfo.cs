@@ -170,14 +170,12 @@ namespace CiTwitP
         /// </summary>
         private void cbConfirm_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = this.cbConfirm.Checked;
-            CiTweetEx.SaveConfirmFlag(flag);
+            CiTweetEx.SaveConfirmFlag(this.cbConfirm.Checked);
         }
 
         private void cbUrl_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = this.cbUrl.Checked;
-            CiTweetEx.SaveShortUrlFlag(flag);
+            CiTweetEx.SaveShortUrlFlag(this.cbUrl.Checked);
         }
 
         private void pictureBox1_Click(object sender, EventArgs e)
@@ -205,14 +203,12 @@ namespace CiTwitP
 
         private void cbTitle_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = this.cbTitle.Checked;
-            CiTweetEx.SaveTitleFlag(flag);
+            CiTweetEx.SaveTitleFlag(this.cbTitle.Checked);
         }
 
         private void cbShowTwitter_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = this.cbShowTwitter.Checked;
-            CiTweetEx.SaveShowTwitterFlag(flag);
+            CiTweetEx.SaveShowTwitterFlag(this.cbShowTwitter.Checked);
         }
 
         private void ltHashTagCaptit_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

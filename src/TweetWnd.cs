@@ -88,8 +88,7 @@ namespace CiTwitP
 
         private void cbShowTwitter_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = this.cbShowTwitter.Checked;
-            CiTweetEx.SaveShowTwitterFlag(flag);
+            CiTweetEx.SaveShowTwitterFlag(this.cbShowTwitter.Checked);
         }
     }
 }

@@ -82,14 +82,12 @@ namespace CiTwitP
 
         private void cbUrl_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = this.cbUrl.Checked;
-            CiTweetEx.SaveShortUrlFlag(flag);
+            CiTweetEx.SaveShortUrlFlag(this.cbUrl.Checked);
         }
 
         private void cbTitle_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = this.cbTitle.Checked;
-            CiTweetEx.SaveTitleFlag(flag);
+            CiTweetEx.SaveTitleFlag(this.cbTitle.Checked);
         }
     }
 }
